@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum SearchMonsterState
+{
+    None = 0,
+    Confirm,
+    Wait,
+    Answer,
+}

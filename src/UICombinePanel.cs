@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UICombinePanel : BasicUIController
+{
+    public GameObject gradientPrefab;
+    public Transform gradientArea;
+    public GameObject CompositionLayout;
+    public GameObject ProductLayout;
+    public Image product;
+    public Text Title;
+    public Text ProductTitle;
+
+    List<GameObject> ObjectList = new List<GameObject>();
+
+    int objectCount;
+    int itemID;
+    int combineId;
+    List<PlayerItem> GradientList = new List<PlayerItem>();
+
+    public override bool OpenUI()
+    {
+        SetLayoutState(true);
+        return base.OpenUI();
+    }
+
+    public override bool CloseUI()
+    {
+        return base.CloseUI();
+    }
+
+    public void UpdateUI(int itemID)
+    {
+        this.itemID = itemID;
+        CombinationTableData data = Singleton<TableManager>.Instance._CombinationTable[int.Parse(Singleton<TableManager>.Instance._ItemTable[itemID].param1)];
+        List<PlayerItem> list = data.CombinationList;
+
+        ItemTableData product = Singleton<TableManager>.Instance._ItemTable[data.Product.id];
+        Title.text = string.Format(Singleton<TableManager>.Instance._LocalizationTextTable[2188].textDic[Singleton<Player>.Instance._CurrentLanguage], Singleton<TableManager>.Instance._LocalizationTextTable[product.NameID].textDic[Singleton<Player>.Instance._CurrentLanguage]);
+
+        combineId = data.id;
+
+        objectCount = 0;
+        GradientList.Clear();
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (ObjectList.Count > i)
+            {
+                ObjectList[i].GetComponent<UICombineObject>().Init(list[i].id, list[i].quantity);
+            }
+            else
+            {
+                GameObject go = Instantiate(gradientPrefab, gradientArea);
+                go.GetComponent<UICombineObject>().Init(list[i].id, list[i].quantity);
+                ObjectList.Add(go);
+            }
+            objectCount++;
+            GradientList.Add(list[i]);
+        }
+
+        for (int i = ObjectList.Count - 1; i >= objectCount; i--)
+        { 
+            Destroy(ObjectList[i]);
+            ObjectList.RemoveAt(i);
+        }
+    }
+
+    public void OnClickClose()
+    {
+        CloseUI();
+    }
+
+    public void OnClickConfirm()
+    {
+        for (int i = 0; i < GradientList.Count; i++)
+        {
+            if (Singleton<ItemBagManager>.Instance.CheckItemQuantity(GradientList[i].id) < GradientList[i].quantity)
+            {
+                Singleton<ItemBagManager>.Instance.ItemNotEnough(GradientList[i].id);
+                return;
+            }
+        }
+
+        for (int i = 0; i < GradientList.Count; i++)
+        {
+            Singleton<ItemBagManager>.Instance.UpdateBag(GradientList[i].id, -GradientList[i].quantity);
+        }
+        PlayerItem product = Singleton<TableManager>.Instance._CombinationTable[combineId].Product;
+        Singleton<ItemBagManager>.Instance.UpdateBag(product.id, product.quantity);
+
+        UpdateUI(itemID);
+        CheckProduct(product.id);
+    }
+
+    public void CheckProduct(int productID)
+    {
+        ItemTableData product = Singleton<TableManager>.Instance._ItemTable[productID];
+        this.product.sprite = ImageLoader.LoadItemImage(productID);
+        ProductTitle.text = string.Format(Singleton<TableManager>.Instance._LocalizationTextTable[2197].textDic[Singleton<Player>.Instance._CurrentLanguage], Singleton<TableManager>.Instance._LocalizationTextTable[product.NameID].textDic[Singleton<Player>.Instance._CurrentLanguage]);
+
+        SetLayoutState(false);
+    }
+
+    public void SetLayoutState(bool isComposition)
+    {
+        CompositionLayout.SetActive(isComposition);
+        ProductLayout.SetActive(!isComposition);
+    }
+
+    public void OnClickConfirmProduct()
+    {
+        SetLayoutState(true);
+    }
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class UIInformation : BasicUIController {
+
+    public UIPageView pageview;
+
+    public override bool OpenUI()
+    {
+        base.OpenUI();
+        UpdateUI();
+        return true;
+    }
+
+    public override bool CloseUI()
+    {
+        base.CloseUI();
+        return true;
+    }
+
+    public void OnClickConfirmClose()
+    {
+        Singleton<GameController>.Instance.AfterTutorialInfomation();
+        CloseUI();
+    }
+
+    public void UpdateUI()
+    {
+        int maxIndex = 9;
+        pageview.SetMaxPage(maxIndex);
+        pageview.MoveToPage(0);
+    }
+
+    public void OnClickClose()
+    {
+        if (Singleton<GameController>.Instance.CurrentGameState != GameState.EGS_Gameplay)
+        {
+            TextPopUp popup = Singleton<UIManager>.Instance.GetUIController<TextPopUp>(UITAG.TextPopUp);
+            popup.OpenUI();
+            popup.show(Singleton<TableManager>.Instance._LocalizationTextTable[2195].textDic[Singleton<Player>.Instance._CurrentLanguage], OnClickConfirmClose, null, true, false, true);
+        }
+        else
+        {
+            Singleton<UIManager>.Instance.GetUIController<UISetting>(UITAG.Setting).OpenUI();
+            CloseUI();
+        }
+    }
+}
