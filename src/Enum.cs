@@ -230,3 +230,20 @@ public enum AchievementFlag
     Geologist_River,
     Geologist_Seaside,
 }
+
+public enum UITAG
+{
+    TextPopUp,
+    Setting,
+}
+
+public enum ControlState
+{
+    ECS_None,
+    ECS_DecorationObject,
+}
+
+public enum AnalyticsEventCategory
+{
+    Xmas,
+}

@@ -1,0 +1,4 @@
+public class GlobalDefine : Singleton<GlobalDefine>
+{
+    public string DecorationPrefabPath = "Decoration/";
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class TileGroundData
+{
+    public List<MonsterData> _monsters = new List<MonsterData>();
+}
