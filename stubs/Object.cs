@@ -20,6 +20,7 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original, Transform parent)
         {
             GameObject copy = Copy(original, new Dictionary<Object, Object>());
+            copy.name += "(Clone)";
             copy.transform.parent = parent;
             return copy;
         }
@@ -35,7 +36,7 @@ namespace UnityEngine
         // Copies the object, its components and its children; fields that point inside the original point into the copy.
         static GameObject Copy(GameObject original, Dictionary<Object, Object> map)
         {
-            GameObject copy = new GameObject(original.name + "(Clone)");
+            GameObject copy = new GameObject(original.name);
             copy.SetActive(original.activeSelf);
             copy.transform.localPosition = original.transform.localPosition;
             copy.transform.localScale = original.transform.localScale;
