@@ -5,8 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The engine's part: builds the scene, delivers the commands typed on standard input
-// ("Type.Method arg ...", as a button, a tap or an animation event would), runs a frame after each and prints what changed.
+// The engine's part: builds the scene, delivers the typed commands, runs a frame after each and prints what changed.
 public static class Program
 {
     static Dictionary<string, string> screen = new Dictionary<string, string>();
@@ -43,8 +42,7 @@ public static class Program
         MethodInfo method = type.GetMethod(name[1]) ?? throw new Exception("no method " + words[0]);
         object target = method.IsStatic ? null : Engine.Objects.Select(go => go.GetComponent(type)).FirstOrDefault(component => component != null)
             ?? type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
-        ParameterInfo[] parameters = method.GetParameters();
-        return method.Invoke(target, parameters.Select((p, i) => Argument(p.ParameterType, i + 1 < words.Length ? words[i + 1] : null)).ToArray());
+        return method.Invoke(target, method.GetParameters().Select((p, i) => Argument(p.ParameterType, i + 1 < words.Length ? words[i + 1] : null)).ToArray());
     }
 
     static object Argument(Type type, string word)

@@ -40,7 +40,6 @@ namespace UnityEngine
             copy.SetActive(original.activeSelf);
             copy.transform.localPosition = original.transform.localPosition;
             copy.transform.localScale = original.transform.localScale;
-            copy.transform.rotation = original.transform.rotation;
             map[original] = copy;
             map[original.transform] = copy.transform;
             foreach (Component component in original.components.Skip(1))

@@ -35,7 +35,7 @@ namespace UnityEngine
     {
         public static int Abs(int value) => Math.Abs(value);
 
-        public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
+        public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
     }
 
     public static class Debug
@@ -108,23 +108,19 @@ namespace UnityEngine
     {
         public static T Load<T>(string path) where T : Object
         {
-            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
             string name = Path.GetFileName(path);
-            if (typeof(T) == typeof(Sprite))
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path) + (typeof(T) == typeof(Sprite) ? ".png" : typeof(T) == typeof(TextAsset) ? ".csv" : ".prefab");
+            if (!File.Exists(file) || typeof(T) == typeof(Sprite))
             {
-                return File.Exists(file + ".png") ? new Sprite { name = name } as T : null;
+                return File.Exists(file) ? new Sprite { name = name } as T : null;
             }
             if (typeof(T) == typeof(TextAsset))
             {
-                return File.Exists(file + ".csv") ? new TextAsset { name = name, text = File.ReadAllText(file + ".csv") } as T : null;
-            }
-            if (!File.Exists(file + ".prefab"))
-            {
-                return null;
+                return new TextAsset { name = name, text = File.ReadAllText(file) } as T;
             }
             GameObject prefab = new GameObject(name);
             Engine.Objects.Remove(prefab);
-            foreach (string component in File.ReadAllLines(file + ".prefab").Where(line => line.Trim() != string.Empty))
+            foreach (string component in File.ReadAllLines(file).Where(line => line.Trim() != string.Empty))
             {
                 prefab.AddComponent(Type.GetType(component.Trim()));
             }
