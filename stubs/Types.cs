@@ -110,9 +110,13 @@ namespace UnityEngine
         {
             string name = Path.GetFileName(path);
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", path) + (typeof(T) == typeof(Sprite) ? ".png" : typeof(T) == typeof(TextAsset) ? ".csv" : ".prefab");
-            if (!File.Exists(file) || typeof(T) == typeof(Sprite))
+            if (!File.Exists(file))
             {
-                return File.Exists(file) ? new Sprite { name = name } as T : null;
+                return null;
+            }
+            if (typeof(T) == typeof(Sprite))
+            {
+                return new Sprite { name = name } as T;
             }
             if (typeof(T) == typeof(TextAsset))
             {
