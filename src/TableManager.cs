@@ -31,14 +31,14 @@ public class TableManager : Singleton<TableManager>
     }
 
     // grid[column, row], as wide as the header row; the cells that a row lacks stay null.
-    static string[,] SplitCsvGrid(string text)
+    public static string[,] SplitCsvGrid(string text)
     {
         string[] lines = text.Trim().Split('\n');
         string[,] grid = new string[lines[0].Split(',').Length, lines.Length];
         for (int y = 0; y < lines.Length; y++)
         {
             string[] cells = lines[y].Trim().Split(',');
-            for (int x = 0; x < cells.Length; x++)
+            for (int x = 0; x < cells.Length && x < grid.GetLength(0); x++)
             {
                 grid[x, y] = cells[x];
             }

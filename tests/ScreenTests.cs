@@ -16,6 +16,7 @@ public class ScreenTests : SceneTest
 
         DailyRewardsTableData day7 = tables._DailyRewardsTable[7];
         Assert.Equal((5, 1, 1), (day7.itemID, day7.quantity, day7.bigDay));
+        Assert.Equal("Hi", TableManager.SplitCsvGrid("id,English\n1,Hi, you")[1, 1]);
     }
 
     [Fact]
