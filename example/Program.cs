@@ -62,11 +62,11 @@ public static class Program
         }
         if (type == typeof(TileGround))
         {
-            return Singleton<UIManager>.Instance.worldMapGrid.tiles.First(tile => tile.x == n[0] && tile.y == n[1]);
+            return UIManager.Instance.worldMapGrid.tiles.First(tile => tile.x == n[0] && tile.y == n[1]);
         }
         if (type == typeof(CustomVector3))
         {
-            return Singleton<Player>.Instance._playerData.Decorations.Keys.First(key => key.x == n[0] && key.y == n[1] && key.z == n[2]);
+            return Player.Instance._playerData.Decorations.Keys.First(key => key.x == n[0] && key.y == n[1] && key.z == n[2]);
         }
         throw new Exception("no argument of type " + type.Name);
     }

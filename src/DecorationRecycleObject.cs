@@ -34,6 +34,6 @@ public class DecorationRecycleObject : MonoBehaviour
         transform.localScale = Vector3.zero;
         yield return new WaitForSeconds(0.1f);
 
-        Singleton<DecorationViewManager>.Instance.OnRemoveRecycle(gameObject);
+        DecorationViewManager.Instance.OnRemoveRecycle(gameObject);
     }
 }

@@ -12,14 +12,14 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
     
     public void UpdateNormalView()
     {
-        foreach (KeyValuePair<CustomVector3, DecorationItem> kvp in Singleton<Player>.Instance._playerData.Decorations)
+        foreach (KeyValuePair<CustomVector3, DecorationItem> kvp in Player.Instance._playerData.Decorations)
         {
             if (CheckIfExist(kvp.Key))
             {
                 continue;
             }
 
-            ItemTableData itemdata = Singleton<TableManager>.Instance._ItemTable[kvp.Value.ItemID];
+            ItemTableData itemdata = TableManager.Instance._ItemTable[kvp.Value.ItemID];
 
             if (!kvp.Value.IsTimeLimit)
             {
@@ -61,7 +61,7 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
         List<CustomVector3> removeList = new List<CustomVector3>();
         foreach (KeyValuePair<CustomVector3, GameObject> kvp in objectList)
         {
-            if (!Singleton<Player>.Instance._playerData.Decorations.ContainsKey(kvp.Key))
+            if (!Player.Instance._playerData.Decorations.ContainsKey(kvp.Key))
             {
                 Destroy(kvp.Value);
                 removeList.Add(kvp.Key);
@@ -82,21 +82,21 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
     public void OnDrawDecoration(int itemID)
     {
         CurrentDecorationID = itemID;
-        string desc = Singleton<TableManager>.Instance._LocalizationTextTable[2133].textDic[Singleton<Player>.Instance._CurrentLanguage];
-        Singleton<UIManager>.Instance.GetUIController<TextPopUp>(UITAG.TextPopUp).show(desc, YesForDecoration, null, true, false, true);
+        string desc = TableManager.Instance._LocalizationTextTable[2133].textDic[Player.Instance._CurrentLanguage];
+        UIManager.Instance.GetUIController<TextPopUp>(UITAG.TextPopUp).show(desc, YesForDecoration, null, true, false, true);
     }
 
     public void YesForDecoration() // 確認放置
     {
-        Singleton<GameController>.Instance.CurrentControlState = ControlState.ECS_DecorationObject;
-        Singleton<MonsterViewManager>.Instance.SetMonsterTouchColliderEnable(false);
+        GameController.Instance.CurrentControlState = ControlState.ECS_DecorationObject;
+        MonsterViewManager.Instance.SetMonsterTouchColliderEnable(false);
 
         int x = (int)(Camera.main.transform.position.x / 1.49f);
         int y = (int)(Camera.main.transform.position.y / 1.71f);
 
-        WorldMapGrid map = Singleton<UIManager>.Instance.worldMapGrid;
+        WorldMapGrid map = UIManager.Instance.worldMapGrid;
         map.DisplayVisibleGrid(x, y, true);
-        Singleton<UIManager>.Instance.HideHomeScreen(true, false, true);
+        UIManager.Instance.HideHomeScreen(true, false, true);
     }
 
     public void PutDecorationObject(Vector3 position)
@@ -104,9 +104,9 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
         TimeSpan lastTime = default(TimeSpan); 
         bool isTimeLimit = false;
 
-        Singleton<AnalyticsManager>.Instance.LogEvent(AnalyticsEventCategory.Xmas, "DecorationObject", string.Empty, 0L);
+        AnalyticsManager.Instance.LogEvent(AnalyticsEventCategory.Xmas, "DecorationObject", string.Empty, 0L);
 
-        ItemTableData itemdata = Singleton<TableManager>.Instance._ItemTable[CurrentDecorationID];
+        ItemTableData itemdata = TableManager.Instance._ItemTable[CurrentDecorationID];
         CustomVector3 vec = new CustomVector3(position.x, position.y, position.z);
 
         if (itemdata.LastingTime > 0)
@@ -114,8 +114,8 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
             lastTime = new TimeSpan(itemdata.LastingTime, 0, 0, 0);
             isTimeLimit = true;
         }
-        Singleton<Player>.Instance._playerData.Decorations.Add(vec, new DecorationItem(CurrentDecorationID, vec, isTimeLimit, lastTime, DateTime.Now));
-        Singleton<ItemBagManager>.Instance.UpdateBag(CurrentDecorationID, -1);
+        Player.Instance._playerData.Decorations.Add(vec, new DecorationItem(CurrentDecorationID, vec, isTimeLimit, lastTime, DateTime.Now));
+        ItemBagManager.Instance.UpdateBag(CurrentDecorationID, -1);
 
         DecorationDirtyFlag = true;
     }
@@ -137,7 +137,7 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
             declineString += "G";
         }
 
-        GameObject target = Resources.Load<GameObject>(Singleton<GlobalDefine>.Instance.DecorationPrefabPath + data.PrefabName + declineString);
+        GameObject target = Resources.Load<GameObject>(GlobalDefine.Instance.DecorationPrefabPath + data.PrefabName + declineString);
         GameObject viewObject = Instantiate(target, gameObject.transform.position, gameObject.transform.rotation, gameObject.transform);
 
         viewObject.transform.position = new Vector3(kvp.Key.x, kvp.Key.y, kvp.Key.z);
@@ -159,20 +159,20 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
         if (target != null)
         {
             objectList.Remove(target);
-            Singleton<Player>.Instance._playerData.Decorations.Remove(target);
+            Player.Instance._playerData.Decorations.Remove(target);
 
             Vector3 screenPoint = Camera.main.WorldToViewportPoint(garbage.transform.position);
             Vector3 worldPos = new Vector3(screenPoint.x * Camera.main.pixelWidth, screenPoint.y * Camera.main.pixelHeight, 0);
 
             if (UnityEngine.Random.value < 0.25f)
             {
-                Singleton<UIManager>.Instance.PlayCoinEffect(worldPos, 1);
-                Singleton<Player>.Instance.gainGameCoin(1);
+                UIManager.Instance.PlayCoinEffect(worldPos, 1);
+                Player.Instance.gainGameCoin(1);
             }
             else
             {
-                Singleton<UIManager>.Instance.PlayEnergyEffect(worldPos, 12);
-                Singleton<Player>.Instance.gainEnergy(5000);
+                UIManager.Instance.PlayEnergyEffect(worldPos, 12);
+                Player.Instance.gainEnergy(5000);
             }
         }
         Destroy(garbage);
@@ -185,11 +185,11 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
 
         tile._TileGroundData._monsters.Add(monster);
 
-        Singleton<Player>.Instance._playerData.Decorations.Remove(key);
+        Player.Instance._playerData.Decorations.Remove(key);
         SetDecorationViewDirty();
 
-        Singleton<MonsterViewManager>.Instance.CreateSearchResultViewByData(monster);
+        MonsterViewManager.Instance.CreateSearchResultViewByData(monster);
 
-        Singleton<Player>.Instance.SaveRecord();
+        Player.Instance.SaveRecord();
     }
 }

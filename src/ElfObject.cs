@@ -24,11 +24,11 @@ public class ElfObject : MonoBehaviour
         {
             tiles.Add(nearGrounds[i]);
         }
-        Singleton<XmasEventManager>.Instance.ScareMonster(tiles);
+        XmasEventManager.Instance.ScareMonster(tiles);
     }
 
     public void ReviveSnowmanAnimationEvent(AnimationEvent e)
     {
-        Singleton<DecorationViewManager>.Instance.ReviveDecoration(targetTile, key, monsterID);
+        DecorationViewManager.Instance.ReviveDecoration(targetTile, key, monsterID);
     }
 }

@@ -6,7 +6,7 @@ public static class ImageLoader
 
     public static Sprite LoadItemImage(int itemId)
     {
-        ItemTableData data = Singleton<TableManager>.Instance._ItemTable[itemId];
+        ItemTableData data = TableManager.Instance._ItemTable[itemId];
 
         Sprite sprite = Resources.Load<Sprite>(ItemImagePath + data.ImageName);
         if (sprite == null)

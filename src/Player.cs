@@ -30,7 +30,7 @@ public class Player : Singleton<Player>
             _playerData.LastLoginDate = DateTime.Today;
         }
 
-        Singleton<DecorationViewManager>.Instance.SetDecorationViewDirty();
+        DecorationViewManager.Instance.SetDecorationViewDirty();
     }
 
     public void gainGameCoin(int value)

@@ -14,7 +14,7 @@ public class TileGround : MonoBehaviour
         List<TileGround> nearGrounds = new List<TileGround>();
         int sideRow = x % 2 == 1 ? 1 : -1;
 
-        foreach (TileGround tile in Singleton<UIManager>.Instance.worldMapGrid.tiles)
+        foreach (TileGround tile in UIManager.Instance.worldMapGrid.tiles)
         {
             int dx = Mathf.Abs(tile.x - x);
             int dy = tile.y - y;

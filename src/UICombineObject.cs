@@ -10,7 +10,7 @@ public class UICombineObject : MonoBehaviour
     {
         image.sprite = ImageLoader.LoadItemImage(itemId);
 
-        int playerQuantity = Singleton<ItemBagManager>.Instance.CheckItemQuantity(itemId);
+        int playerQuantity = ItemBagManager.Instance.CheckItemQuantity(itemId);
         this.requirement.text = playerQuantity.ToString() + "/" + requirement.ToString();
     }
 }

@@ -33,11 +33,11 @@ public class UICombinePanel : BasicUIController
     public void UpdateUI(int itemID)
     {
         this.itemID = itemID;
-        CombinationTableData data = Singleton<TableManager>.Instance._CombinationTable[int.Parse(Singleton<TableManager>.Instance._ItemTable[itemID].param1)];
+        CombinationTableData data = TableManager.Instance._CombinationTable[int.Parse(TableManager.Instance._ItemTable[itemID].param1)];
         List<PlayerItem> list = data.CombinationList;
 
-        ItemTableData product = Singleton<TableManager>.Instance._ItemTable[data.Product.id];
-        Title.text = string.Format(Singleton<TableManager>.Instance._LocalizationTextTable[2188].textDic[Singleton<Player>.Instance._CurrentLanguage], Singleton<TableManager>.Instance._LocalizationTextTable[product.NameID].textDic[Singleton<Player>.Instance._CurrentLanguage]);
+        ItemTableData product = TableManager.Instance._ItemTable[data.Product.id];
+        Title.text = string.Format(TableManager.Instance._LocalizationTextTable[2188].textDic[Player.Instance._CurrentLanguage], TableManager.Instance._LocalizationTextTable[product.NameID].textDic[Player.Instance._CurrentLanguage]);
 
         combineId = data.id;
 
@@ -75,19 +75,19 @@ public class UICombinePanel : BasicUIController
     {
         for (int i = 0; i < GradientList.Count; i++)
         {
-            if (Singleton<ItemBagManager>.Instance.CheckItemQuantity(GradientList[i].id) < GradientList[i].quantity)
+            if (ItemBagManager.Instance.CheckItemQuantity(GradientList[i].id) < GradientList[i].quantity)
             {
-                Singleton<ItemBagManager>.Instance.ItemNotEnough(GradientList[i].id);
+                ItemBagManager.Instance.ItemNotEnough(GradientList[i].id);
                 return;
             }
         }
 
         for (int i = 0; i < GradientList.Count; i++)
         {
-            Singleton<ItemBagManager>.Instance.UpdateBag(GradientList[i].id, -GradientList[i].quantity);
+            ItemBagManager.Instance.UpdateBag(GradientList[i].id, -GradientList[i].quantity);
         }
-        PlayerItem product = Singleton<TableManager>.Instance._CombinationTable[combineId].Product;
-        Singleton<ItemBagManager>.Instance.UpdateBag(product.id, product.quantity);
+        PlayerItem product = TableManager.Instance._CombinationTable[combineId].Product;
+        ItemBagManager.Instance.UpdateBag(product.id, product.quantity);
 
         UpdateUI(itemID);
         CheckProduct(product.id);
@@ -95,9 +95,9 @@ public class UICombinePanel : BasicUIController
 
     public void CheckProduct(int productID)
     {
-        ItemTableData product = Singleton<TableManager>.Instance._ItemTable[productID];
+        ItemTableData product = TableManager.Instance._ItemTable[productID];
         this.product.sprite = ImageLoader.LoadItemImage(productID);
-        ProductTitle.text = string.Format(Singleton<TableManager>.Instance._LocalizationTextTable[2197].textDic[Singleton<Player>.Instance._CurrentLanguage], Singleton<TableManager>.Instance._LocalizationTextTable[product.NameID].textDic[Singleton<Player>.Instance._CurrentLanguage]);
+        ProductTitle.text = string.Format(TableManager.Instance._LocalizationTextTable[2197].textDic[Player.Instance._CurrentLanguage], TableManager.Instance._LocalizationTextTable[product.NameID].textDic[Player.Instance._CurrentLanguage]);
 
         SetLayoutState(false);
     }

@@ -35,11 +35,11 @@ public class UIDailyRewards : BasicUIController
 
     void SetRewardIcons()
     {
-        int currentdays = Singleton<Player>.Instance._playerData.LoginRewardsDays;
-        if (!Singleton<TableManager>.Instance._DailyRewardsTable.ContainsKey(currentdays))
+        int currentdays = Player.Instance._playerData.LoginRewardsDays;
+        if (!TableManager.Instance._DailyRewardsTable.ContainsKey(currentdays))
         {
             currentdays = 1;
-            Singleton<Player>.Instance._playerData.LoginRewardsDays = currentdays;
+            Player.Instance._playerData.LoginRewardsDays = currentdays;
         }
 
         int Day0 = currentdays - 2;
@@ -85,7 +85,7 @@ public class UIDailyRewards : BasicUIController
 
         SetRewardsIcon(RewardsIcons[2], Day2);
 
-        if (Singleton<TableManager>.Instance._DailyRewardsTable.ContainsKey(Day3))
+        if (TableManager.Instance._DailyRewardsTable.ContainsKey(Day3))
         {
             SetRewardsIcon(RewardsIcons[3], Day3);
         }
@@ -103,11 +103,11 @@ public class UIDailyRewards : BasicUIController
         do
         {
             Day4++;
-            if (!Singleton<TableManager>.Instance._DailyRewardsTable.ContainsKey(Day4))
+            if (!TableManager.Instance._DailyRewardsTable.ContainsKey(Day4))
             {
                 Day4 = 1;
             }
-        } while (Singleton<TableManager>.Instance._DailyRewardsTable[Day4].bigDay == 0);
+        } while (TableManager.Instance._DailyRewardsTable[Day4].bigDay == 0);
 
         string BigDay = string.Format("Day {0}", Day4);
 
@@ -117,13 +117,13 @@ public class UIDailyRewards : BasicUIController
 
     void SetRewardsIcon(Image rewardsSprite, int days)
     {
-        if (!Singleton<TableManager>.Instance._DailyRewardsTable.ContainsKey(days)) 
+        if (!TableManager.Instance._DailyRewardsTable.ContainsKey(days)) 
         { Debug.Log("TableManager.Instance._DailyRewardsTable is NULL！"); 
             return; 
         }
 
-        int itemID = Singleton<TableManager>.Instance._DailyRewardsTable[days].itemID;
-        string itemName = Singleton<TableManager>.Instance._ItemTable[itemID].ImageName;
+        int itemID = TableManager.Instance._DailyRewardsTable[days].itemID;
+        string itemName = TableManager.Instance._ItemTable[itemID].ImageName;
         Sprite CurrentItemSprite = Resources.Load<Sprite>("ItemIcon/" + itemName);
         if(CurrentItemSprite != null)
         {
@@ -137,8 +137,8 @@ public class UIDailyRewards : BasicUIController
 
     void SetTexts()
     {
-        Title.text = Singleton<TableManager>.Instance._LocalizationTextTable[2187].textDic[Singleton<Player>.Instance._CurrentLanguage];
-        ConfirmText.text = Singleton<TableManager>.Instance._LocalizationTextTable[2017].textDic[Singleton<Player>.Instance._CurrentLanguage];
+        Title.text = TableManager.Instance._LocalizationTextTable[2187].textDic[Player.Instance._CurrentLanguage];
+        ConfirmText.text = TableManager.Instance._LocalizationTextTable[2017].textDic[Player.Instance._CurrentLanguage];
         string text = "Found!";
         FoundText1.text = text;
         FoundText2.text = text;
@@ -147,18 +147,18 @@ public class UIDailyRewards : BasicUIController
 
     void GetRewards()
     {
-        if (Singleton<Player>.Instance._playerData.IsGetLoginRewards)
+        if (Player.Instance._playerData.IsGetLoginRewards)
         {
             return;
         }
 
-        int days = Singleton<Player>.Instance._playerData.LoginRewardsDays;
-        int itemID = Singleton<TableManager>.Instance._DailyRewardsTable[days].itemID;
-        int quantity = Singleton<TableManager>.Instance._DailyRewardsTable[days].quantity;
+        int days = Player.Instance._playerData.LoginRewardsDays;
+        int itemID = TableManager.Instance._DailyRewardsTable[days].itemID;
+        int quantity = TableManager.Instance._DailyRewardsTable[days].quantity;
 
-        Singleton<ItemBagManager>.Instance.UpdateBag(itemID, quantity);
+        ItemBagManager.Instance.UpdateBag(itemID, quantity);
 
-        Singleton<Player>.Instance._playerData.IsGetLoginRewards = true;
+        Player.Instance._playerData.IsGetLoginRewards = true;
     }
 
     public override bool OpenUI()
@@ -172,7 +172,7 @@ public class UIDailyRewards : BasicUIController
     public void OnClickConfirm()
     {
         GetRewards();
-        Singleton<MonsterViewManager>.Instance.SetMonsterTouchColliderEnable(true);
+        MonsterViewManager.Instance.SetMonsterTouchColliderEnable(true);
         CloseUI();
     }
 }

@@ -19,7 +19,7 @@ public class UIInformation : BasicUIController {
 
     public void OnClickConfirmClose()
     {
-        Singleton<GameController>.Instance.AfterTutorialInfomation();
+        GameController.Instance.AfterTutorialInfomation();
         CloseUI();
     }
 
@@ -32,15 +32,15 @@ public class UIInformation : BasicUIController {
 
     public void OnClickClose()
     {
-        if (Singleton<GameController>.Instance.CurrentGameState != GameState.EGS_Gameplay)
+        if (GameController.Instance.CurrentGameState != GameState.EGS_Gameplay)
         {
-            TextPopUp popup = Singleton<UIManager>.Instance.GetUIController<TextPopUp>(UITAG.TextPopUp);
+            TextPopUp popup = UIManager.Instance.GetUIController<TextPopUp>(UITAG.TextPopUp);
             popup.OpenUI();
-            popup.show(Singleton<TableManager>.Instance._LocalizationTextTable[2195].textDic[Singleton<Player>.Instance._CurrentLanguage], OnClickConfirmClose, null, true, false, true);
+            popup.show(TableManager.Instance._LocalizationTextTable[2195].textDic[Player.Instance._CurrentLanguage], OnClickConfirmClose, null, true, false, true);
         }
         else
         {
-            Singleton<UIManager>.Instance.GetUIController<UISetting>(UITAG.Setting).OpenUI();
+            UIManager.Instance.GetUIController<UISetting>(UITAG.Setting).OpenUI();
             CloseUI();
         }
     }

@@ -8,7 +8,7 @@ public class XmasEventManager : Singleton<XmasEventManager>
         {
             foreach (MonsterData monster in tile._TileGroundData._monsters)
             {
-                Singleton<MonsterViewManager>.Instance.ShowEmotion(monster, EmotionType.ExclamationMark);
+                MonsterViewManager.Instance.ShowEmotion(monster, EmotionType.ExclamationMark);
             }
         }
     }

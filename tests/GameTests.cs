@@ -8,9 +8,9 @@ public class GameTests : SceneTest
 {
     static CustomVector3 Place(int itemID, Vector3 position)
     {
-        Singleton<DecorationViewManager>.Instance.OnDrawDecoration(itemID);
+        DecorationViewManager.Instance.OnDrawDecoration(itemID);
         Find<TextPopUp>().OnClickYes();
-        Singleton<DecorationViewManager>.Instance.PutDecorationObject(position);
+        DecorationViewManager.Instance.PutDecorationObject(position);
         return Data.Decorations.Keys.Last();
     }
 
@@ -50,17 +50,17 @@ public class GameTests : SceneTest
     {
         Give(5, 1);
         AddMonster(Tile(0, 0));
-        Singleton<DecorationViewManager>.Instance.OnDrawDecoration(5);
+        DecorationViewManager.Instance.OnDrawDecoration(5);
         Assert.Equal("Place this decoration?", Find<TextPopUp>().content.text);
         Find<TextPopUp>().OnClickYes();
-        Assert.Equal(ControlState.ECS_DecorationObject, Singleton<GameController>.Instance.CurrentControlState);
+        Assert.Equal(ControlState.ECS_DecorationObject, GameController.Instance.CurrentControlState);
         Assert.False(Find<Collider2D>().enabled);
         Assert.True(Tile(3, 3).grid.activeSelf);
         Assert.False(Tile(4, 0).grid.activeSelf);
-        UIManager ui = Singleton<UIManager>.Instance;
+        UIManager ui = UIManager.Instance;
         Assert.Equal((false, true, false), (ui.TopBar.activeSelf, ui.BottomBar.activeSelf, ui.SideBar.activeSelf));
 
-        Assert.Contains("Analytics: Xmas DecorationObject", Log(() => Singleton<DecorationViewManager>.Instance.PutDecorationObject(new Vector3(2, 1, 0))));
+        Assert.Contains("Analytics: Xmas DecorationObject", Log(() => DecorationViewManager.Instance.PutDecorationObject(new Vector3(2, 1, 0))));
         Assert.Equal(5, Data.Decorations.Values.Single().ItemID);
         Assert.Equal(0, Quantity(5));
         Engine.Frame();
@@ -78,7 +78,7 @@ public class GameTests : SceneTest
         Assert.Equal(2, Named("SnowmanG(Clone)").Single().transform.position.x);
 
         Data.Decorations.Remove(melted);
-        Singleton<DecorationViewManager>.Instance.SetDecorationViewDirty();
+        DecorationViewManager.Instance.SetDecorationViewDirty();
         Engine.Frame();
         Assert.Empty(Named("SnowmanG(Clone)"));
     }

@@ -27,19 +27,19 @@ public abstract class SceneTest : IDisposable
 
     protected static GameObject[] Named(string name) => Engine.Objects.Where(go => go.name == name).ToArray();
 
-    protected static PlayerData Data => Singleton<Player>.Instance._playerData;
+    protected static PlayerData Data => Player.Instance._playerData;
 
-    protected static int Quantity(int itemID) => Singleton<ItemBagManager>.Instance.CheckItemQuantity(itemID);
+    protected static int Quantity(int itemID) => ItemBagManager.Instance.CheckItemQuantity(itemID);
 
-    protected static void Give(int itemID, int quantity) => Singleton<ItemBagManager>.Instance.UpdateBag(itemID, quantity);
+    protected static void Give(int itemID, int quantity) => ItemBagManager.Instance.UpdateBag(itemID, quantity);
 
-    protected static TileGround Tile(int x, int y) => Singleton<UIManager>.Instance.worldMapGrid.tiles.Find(tile => tile.x == x && tile.y == y);
+    protected static TileGround Tile(int x, int y) => UIManager.Instance.worldMapGrid.tiles.Find(tile => tile.x == x && tile.y == y);
 
     protected static GameObject AddMonster(TileGround tile)
     {
         MonsterData monster = MonsterData.CreateWithID(101, tile);
         tile._TileGroundData._monsters.Add(monster);
-        Singleton<MonsterViewManager>.Instance.CreateSearchResultViewByData(monster);
+        MonsterViewManager.Instance.CreateSearchResultViewByData(monster);
         return Named("101(Clone)").Last();
     }
 

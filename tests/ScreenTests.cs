@@ -7,7 +7,7 @@ public class ScreenTests : SceneTest
     [Fact]
     public void TablesLoadTheShippedRows()
     {
-        TableManager tables = Singleton<TableManager>.Instance;
+        TableManager tables = TableManager.Instance;
         Assert.Equal("Snowman", tables._LocalizationTextTable[3005].textDic[SystemLanguage.English]);
 
         CombinationTableData snowman = tables._CombinationTable[1];
@@ -100,7 +100,7 @@ public class ScreenTests : SceneTest
     {
         UIDailyRewards daily = Find<UIDailyRewards>();
         AddMonster(Tile(0, 0));
-        Singleton<MonsterViewManager>.Instance.SetMonsterTouchColliderEnable(false);
+        MonsterViewManager.Instance.SetMonsterTouchColliderEnable(false);
         daily.OpenUI();
         daily.OnClickConfirm();
         Assert.Equal(1, Quantity(1));
@@ -124,7 +124,7 @@ public class ScreenTests : SceneTest
         information.OnClickClose();
         Assert.Equal("Close the information and start playing?", popup.content.text);
         popup.OnClickYes();
-        Assert.Equal(GameState.EGS_Gameplay, Singleton<GameController>.Instance.CurrentGameState);
+        Assert.Equal(GameState.EGS_Gameplay, GameController.Instance.CurrentGameState);
         Assert.False(information.gameObject.activeSelf);
 
         information.OpenUI();
