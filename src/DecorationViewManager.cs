@@ -94,8 +94,7 @@ public class DecorationViewManager : Singleton<DecorationViewManager>
         int x = (int)(Camera.main.transform.position.x / 1.49f);
         int y = (int)(Camera.main.transform.position.y / 1.71f);
 
-        WorldMapGrid map = UIManager.Instance.worldMapGrid;
-        map.DisplayVisibleGrid(x, y, true);
+        UIManager.Instance.worldMapGrid.DisplayVisibleGrid(x, y, true);
         UIManager.Instance.HideHomeScreen(true, false, true);
     }
 

@@ -95,8 +95,7 @@ public class UIDailyRewards : BasicUIController
             SetRewardsIcon(RewardsIcons[3], Day3);
         }
 
-        string NextDay = string.Format("Day {0}", Day3);
-        NextDayText.text = NextDay;
+        NextDayText.text = string.Format("Day {0}", Day3);
 
 
         int Day4 = Day3;//in case Next Day is Big Day;
@@ -109,9 +108,7 @@ public class UIDailyRewards : BasicUIController
             }
         } while (TableManager.Instance._DailyRewardsTable[Day4].bigDay == 0);
 
-        string BigDay = string.Format("Day {0}", Day4);
-
-        BigDayText.text = BigDay;
+        BigDayText.text = string.Format("Day {0}", Day4);
         SetRewardsIcon(RewardsIcons[4], Day4);
     }
 
