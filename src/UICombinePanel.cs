@@ -17,7 +17,7 @@ public class UICombinePanel : BasicUIController
     int objectCount;
     int itemID;
     int combineId;
-    List<PlayerItem> GradientList = new List<PlayerItem>();
+    List<PlayerItem> IngredientList = new List<PlayerItem>();
 
     public override bool OpenUI()
     {
@@ -42,7 +42,7 @@ public class UICombinePanel : BasicUIController
         combineId = data.id;
 
         objectCount = 0;
-        GradientList.Clear();
+        IngredientList.Clear();
         for (int i = 0; i < list.Count; i++)
         {
             if (ObjectList.Count > i)
@@ -56,7 +56,7 @@ public class UICombinePanel : BasicUIController
                 ObjectList.Add(go);
             }
             objectCount++;
-            GradientList.Add(list[i]);
+            IngredientList.Add(list[i]);
         }
 
         for (int i = ObjectList.Count - 1; i >= objectCount; i--)
@@ -73,18 +73,18 @@ public class UICombinePanel : BasicUIController
 
     public void OnClickConfirm()
     {
-        for (int i = 0; i < GradientList.Count; i++)
+        for (int i = 0; i < IngredientList.Count; i++)
         {
-            if (ItemBagManager.Instance.CheckItemQuantity(GradientList[i].id) < GradientList[i].quantity)
+            if (ItemBagManager.Instance.CheckItemQuantity(IngredientList[i].id) < IngredientList[i].quantity)
             {
-                ItemBagManager.Instance.ItemNotEnough(GradientList[i].id);
+                ItemBagManager.Instance.ItemNotEnough(IngredientList[i].id);
                 return;
             }
         }
 
-        for (int i = 0; i < GradientList.Count; i++)
+        for (int i = 0; i < IngredientList.Count; i++)
         {
-            ItemBagManager.Instance.UpdateBag(GradientList[i].id, -GradientList[i].quantity);
+            ItemBagManager.Instance.UpdateBag(IngredientList[i].id, -IngredientList[i].quantity);
         }
         PlayerItem product = TableManager.Instance._CombinationTable[combineId].Product;
         ItemBagManager.Instance.UpdateBag(product.id, product.quantity);
